@@ -1,0 +1,7 @@
+namespace ZalmeVel.Dss.Desktop.Sbr.Services.Signing
+{
+    public interface IBasicValidator
+    {
+        bool IsValid(string fileName);
+    }
+}

@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace ZalmeVel.Dss.Desktop.Sbr.Services.Signing
+{
+    public interface ISbrAssuranceSignatureService
+    {
+        Stream Sign(ISbrAssuranceSignatureModel sbrAssuranceSignatureModel);
+    }
+}
