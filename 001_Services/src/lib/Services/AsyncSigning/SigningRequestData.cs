@@ -1,0 +1,6 @@
+namespace ZalmeVel.Dss.Desktop.Sbr.Services.AsyncSigning
+{
+    public class SigningRequestData
+    {
+    }
+}
