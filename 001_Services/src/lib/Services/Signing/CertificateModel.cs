@@ -1,0 +1,9 @@
+using System.Security.Cryptography.X509Certificates;
+
+namespace ZalmeVel.Dss.Desktop.Sbr.Services.Signing
+{
+    public class CertificateModel : ICertificateModel
+    {
+        public X509Certificate2 Certificate { get; set; }
+    }
+}

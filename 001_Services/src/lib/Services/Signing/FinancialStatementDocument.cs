@@ -1,0 +1,11 @@
+namespace ZalmeVel.Dss.Desktop.Sbr.Services.Signing
+{
+    public class FinancialStatementDocument : IDocument
+    {
+        public string FileName { get; set; }
+
+        public string Name { get; set; }
+
+        public string ReferenceId { get; set; }
+    }
+}
