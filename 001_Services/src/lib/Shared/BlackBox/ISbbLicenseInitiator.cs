@@ -1,0 +1,6 @@
+namespace ZalmeVel.Dss.Desktop.Sbr.Shared.BlackBox
+{
+    public interface ISbbLicenseInitiator
+    {
+    }
+}
