@@ -13,7 +13,7 @@ namespace Security.Tests
     public class LicenseAndSettingsTests
     {
         // A licence for this product, signed by a certificate that is not the licence certificate
-        public static void WriteLicense(string path, X509Certificate2 signer)
+        internal static void WriteLicense(string path, X509Certificate2 signer)
         {
             var license = new XmlDocument { PreserveWhitespace = true };
             license.LoadXml("<License><Product>" + Constants.ProductName + "</Product><Customer>Test</Customer></License>");

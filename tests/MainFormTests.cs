@@ -1,0 +1,105 @@
+using System;
+using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using Xunit;
+using ZalmeVel.Dss.Desktop.Sbr.Services.LicenseValidation;
+using ZalmeVel.Dss.Desktop.Sbr.Shared.SbrSignaturePolicy;
+using ZalmeVel.Dss.Desktop.YouSignSbr.Presentation;
+
+namespace Security.Tests
+{
+    // MainForm is made and loaded but not shown, so that Shown's licence, revocation and update checks do not run
+    public class MainFormTests
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static T Field<T>(MainForm form, string name)
+        {
+            return (T)typeof(MainForm).GetField(name, Private).GetValue(form);
+        }
+
+        private static MainForm LoadedMainForm()
+        {
+            var form = new MainForm();
+            typeof(Form).GetMethod("OnLoad", Private).Invoke(form, new object[] { EventArgs.Empty });
+            return form;
+        }
+
+        [Fact]
+        public void SignButtonComesOnOnlyWhileBothDocumentPagesAreOpen()
+        {
+            using (var form = LoadedMainForm())
+            {
+                var pageView = Field<RadPageView>(form, "pgvDocuments");
+                var financialStatement = Field<RadPageViewPage>(form, "pgFinancialStatement");
+                var statement = Field<RadPageViewPage>(form, "pgStatement");
+                var sign = Field<RadButtonElement>(form, "btnSign");
+                var updatePageview = typeof(MainForm).GetMethod("UpdatePageview", Private);
+
+                Assert.All(pageView.Pages, p => Assert.Equal(ElementVisibility.Collapsed, p.Item.Visibility));
+                Assert.False(sign.Enabled);
+
+                updatePageview.Invoke(form, new object[] { financialStatement });
+                Assert.False(sign.Enabled);
+                updatePageview.Invoke(form, new object[] { statement });
+                Assert.True(sign.Enabled);
+                Assert.Same(statement, pageView.SelectedPage);
+
+                // What the page's close button does: MainForm's PageRemoving hides the page instead
+                Assert.False(pageView.Pages.Remove(statement));
+                Assert.Equal(ElementVisibility.Collapsed, statement.Item.Visibility);
+                Assert.Equal(2, pageView.Pages.Count);
+                Assert.Same(financialStatement, pageView.SelectedPage);
+                Assert.False(sign.Enabled);
+            }
+        }
+
+        [Fact]
+        public void PolicyMenuItemsChooseThePolicy()
+        {
+            using (var form = LoadedMainForm())
+            {
+                var policy = typeof(MainForm).GetProperty("SelectedSigningPolicy", Private);
+                var menu = Field<RadDropDownButtonElement>(form, "MenuDropDownPolicy");
+                Assert.IsType<SignaturePolicy2_2>(policy.GetValue(form));
+
+                Field<RadMenuItem>(form, "MenuItemPolicyV1").PerformClick();
+                Assert.IsType<SignaturePolicy1_0>(policy.GetValue(form));
+                Assert.Equal("Ondertekeningsbeleid 1.0", menu.Text);
+
+                Field<RadMenuItem>(form, "MenuItemPolicyV2").PerformClick();
+                Assert.IsType<SignaturePolicy2_2>(policy.GetValue(form));
+                Assert.Equal("Ondertekeningsbeleid 2.0", menu.Text);
+            }
+        }
+
+        [Fact]
+        public void CertificateSelectorHandsOutStoreCertificatesOnlyWhileTheLicenseHolds()
+        {
+            var certificate = SigningTests.LoadSigner();
+            using (var store = new X509Store(StoreName.My, StoreLocation.CurrentUser))
+            {
+                store.Open(OpenFlags.ReadWrite);
+                store.Add(certificate);
+                try
+                {
+                    var unlicensed = new CertificateSelector(new ZalmeVelLicenseValidator());
+                    Assert.False(unlicensed.IsAvailable(certificate.Thumbprint));
+                    Assert.Null(unlicensed.GetCertificate(certificate.Thumbprint));
+
+                    var selector = new CertificateSelector(new AllowEverythingValidator());
+                    Assert.True(selector.IsAvailable(certificate.Thumbprint));
+                    Assert.Equal(certificate.Thumbprint, selector.GetCertificate(certificate.Thumbprint).Thumbprint);
+                    Assert.False(selector.IsAvailable("00" + certificate.Thumbprint.Substring(2)));
+                }
+                finally
+                {
+                    store.Remove(certificate);
+                }
+            }
+        }
+    }
+}
