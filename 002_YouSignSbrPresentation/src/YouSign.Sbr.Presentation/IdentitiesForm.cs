@@ -14,8 +14,11 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
       Width = 700;
       Height = 400;
       StartPosition = FormStartPosition.CenterParent;
+      var close = new Button { Text = "Sluiten", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
       Controls.Add(_certificates);
       Controls.Add(new Label { Dock = DockStyle.Top, Text = "Certificaten waarmee u kunt ondertekenen:" });
+      Controls.Add(close);
+      CancelButton = close;
     }
 
     protected override void OnLoad(System.EventArgs e)

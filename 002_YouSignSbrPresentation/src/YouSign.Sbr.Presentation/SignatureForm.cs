@@ -14,8 +14,8 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
       Height = 400;
       StartPosition = FormStartPosition.CenterParent;
       var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-      var cancel = new Button { Text = "Annuleren", DialogResult = DialogResult.Cancel };
-      var sign = new Button { Text = "Ondertekenen" };
+      var cancel = new Button { Text = "Annuleren", DialogResult = DialogResult.Cancel, AutoSize = true };
+      var sign = new Button { Text = "Ondertekenen", AutoSize = true };
       sign.Click += (s, e) => Confirm();
       _certificates.DoubleClick += (s, e) => Confirm();
       buttons.Controls.Add(cancel);
