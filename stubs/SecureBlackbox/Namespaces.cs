@@ -88,3 +88,139 @@ namespace SBX520Attributes
 {
 }
 
+namespace SBASN1
+{
+}
+
+namespace SBArrayInternals
+{
+}
+
+namespace SBArrayTypes
+{
+}
+
+namespace SBArrayUtil
+{
+}
+
+namespace SBBinUtils
+{
+}
+
+namespace SBBinaryTools
+{
+}
+
+namespace SBCertKeyMaterial
+{
+}
+
+namespace SBCrypto
+{
+}
+
+namespace SBDecimal
+{
+}
+
+namespace SBECC
+{
+}
+
+namespace SBECCBase
+{
+}
+
+namespace SBECDSA
+{
+}
+
+namespace SBECOperations
+{
+}
+
+namespace SBECPoint
+{
+}
+
+namespace SBECUrls
+{
+}
+
+namespace SBGOSTCommon
+{
+}
+
+namespace SBHTTPConsts
+{
+}
+
+namespace SBLinkedList
+{
+}
+
+namespace SBMath
+{
+}
+
+namespace SBPKCS11T
+{
+}
+
+namespace SBPKCS12
+{
+}
+
+namespace SBPKCS7
+{
+}
+
+namespace SBPrivateKeyInfo
+{
+}
+
+namespace SBRDN
+{
+}
+
+namespace SBRandom
+{
+}
+
+namespace SBSHA2
+{
+}
+
+namespace SBSSH
+{
+}
+
+namespace SBSignedXmlCommon
+{
+}
+
+namespace SBSimpleList
+{
+}
+
+namespace SBStrUtils
+{
+}
+
+namespace SBTLS
+{
+}
+
+namespace SBTime
+{
+}
+
+namespace SBUIntArrayList
+{
+}
+
+namespace SBURI
+{
+}
+

@@ -2,7 +2,6 @@
 // serves. Plain: no responder is asked; a request is handed back as its reply, and a response keeps its bytes.
 using System;
 using System.Collections.Generic;
-using System.Security.Cryptography;
 using SBPKCS7Utils;
 using SBPKICommon;
 using SBTypes;
@@ -24,12 +23,7 @@ namespace SBOCSPClient
         // The request carries a random nonce
         public int CreateRequest(ref byte[] Request)
         {
-            FRequest = new byte[16];
-            using (var random = RandomNumberGenerator.Create())
-            {
-                random.GetBytes(FRequest);
-            }
-
+            FRequest = SBStandIn.Random(16);
             Request = SBStandIn.Copy(FRequest);
             return 0;
         }

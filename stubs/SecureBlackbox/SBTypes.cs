@@ -121,17 +121,46 @@ namespace SBTypes
             return data.Length > 0 && data[0] == 0x30 ? 1 : 0;
         }
 
-        // SecureBlackbox's digest algorithm numbers (SB_ALGORITHM_DGST_*)
-        public static HashAlgorithm HashAlgorithm(int algorithm)
+        // SecureBlackbox's digest algorithm numbers (SB_ALGORITHM_DGST_*): SHA-1, MD5, SHA-256, SHA-384, SHA-512
+        public static string HashName(int algorithm)
         {
             switch (algorithm)
             {
-                case 0x7101: return SHA1.Create();
-                case 0x7102: return MD5.Create();
-                case 0x7105: return SHA384.Create();
-                case 0x7106: return SHA512.Create();
-                default: return SHA256.Create();
+                case 0x7101: return "SHA1";
+                case 0x7102: return "MD5";
+                case 0x7104: return "SHA256";
+                case 0x7105: return "SHA384";
+                case 0x7106: return "SHA512";
+                default: return null;
             }
+        }
+
+        public static HashAlgorithm HashAlgorithm(int algorithm)
+        {
+            var name = HashName(algorithm);
+            if (name == null)
+            {
+                throw new ArgumentException("Unsupported hash algorithm " + algorithm);
+            }
+
+            return System.Security.Cryptography.HashAlgorithm.Create(name);
+        }
+
+        public static byte[] Random(int size)
+        {
+            var data = new byte[size];
+            using (var random = RandomNumberGenerator.Create())
+            {
+                random.GetBytes(data);
+            }
+
+            return data;
+        }
+
+        // Splits a buffer in two halves (an encoded pair of equal-size numbers)
+        public static byte[] Half(byte[] buffer, int index, int size, bool second)
+        {
+            return second ? Part(buffer, index + size / 2, size - size / 2) : Part(buffer, index, size / 2);
         }
 
         public static byte[] Hash(int algorithm, byte[] data)
