@@ -1,94 +1,14 @@
-// Namespaces of EldoS SecureBlackbox that SecureBlackbox.Async names in a using directive and calls no type of:
-// only a namespace declared in the same compilation satisfies such a directive.
-namespace SBASN1Tree
+// Namespaces of EldoS SecureBlackbox (stand-in) that SecureBlackbox.Async names in a using directive and calls
+// no type of: only a namespace declared in the same compilation satisfies such a directive.
+namespace SBASN1
+{
+}
+
+namespace SBAlgorithm
 {
 }
 
 namespace SBAltNameValidator
-{
-}
-
-namespace SBCMS
-{
-}
-
-namespace SBCMSClasses
-{
-}
-
-namespace SBCMSControls
-{
-}
-
-namespace SBCRLCommon
-{
-}
-
-namespace SBCertValidatorBase
-{
-}
-
-namespace SBConstants
-{
-}
-
-namespace SBEncryptedPackageInfoBussinessObject
-{
-}
-
-namespace SBHashFunction
-{
-}
-
-namespace SBInitDone
-{
-}
-
-namespace SBLDAPCommon
-{
-}
-
-namespace SBMPKIXCommon
-{
-}
-
-namespace SBOCSPCommon
-{
-}
-
-namespace SBPEMUtils
-{
-}
-
-namespace SBPFXExtendedInfoBusinessObject
-{
-}
-
-namespace SBPKCS10
-{
-}
-
-namespace SBProvOptionList
-{
-}
-
-namespace SBRSA
-{
-}
-
-namespace SBSSLConstants
-{
-}
-
-namespace SBUtils
-{
-}
-
-namespace SBX520Attributes
-{
-}
-
-namespace SBASN1
 {
 }
 
@@ -104,6 +24,10 @@ namespace SBArrayUtil
 {
 }
 
+namespace SBAttributes
+{
+}
+
 namespace SBBinUtils
 {
 }
@@ -112,11 +36,67 @@ namespace SBBinaryTools
 {
 }
 
+namespace SBBlockCipher
+{
+}
+
+namespace SBCMS
+{
+}
+
+namespace SBCMSCertificateSet
+{
+}
+
+namespace SBCMSClasses
+{
+}
+
+namespace SBCMSControls
+{
+}
+
+namespace SBCMSCrypto
+{
+}
+
+namespace SBCMSCryptoProcessor
+{
+}
+
+namespace SBCMSGenericContainers
+{
+}
+
+namespace SBCMSStructures
+{
+}
+
+namespace SBCMSStructuresCrypto
+{
+}
+
+namespace SBCRLCommon
+{
+}
+
 namespace SBCertKeyMaterial
 {
 }
 
+namespace SBCertValidatorBase
+{
+}
+
+namespace SBConstants
+{
+}
+
 namespace SBCrypto
+{
+}
+
+namespace SBDCSec
 {
 }
 
@@ -148,6 +128,14 @@ namespace SBECUrls
 {
 }
 
+namespace SBEncodingUtils
+{
+}
+
+namespace SBEncryptedPackageInfoBussinessObject
+{
+}
+
 namespace SBGOSTCommon
 {
 }
@@ -156,11 +144,47 @@ namespace SBHTTPConsts
 {
 }
 
+namespace SBInitDone
+{
+}
+
+namespace SBLDAPCommon
+{
+}
+
 namespace SBLinkedList
 {
 }
 
+namespace SBMPKIXCommon
+{
+}
+
 namespace SBMath
+{
+}
+
+namespace SBMessageCrypto
+{
+}
+
+namespace SBMessageCryptoProcessor
+{
+}
+
+namespace SBOCSPCommon
+{
+}
+
+namespace SBPEMUtils
+{
+}
+
+namespace SBPFXExtendedInfoBusinessObject
+{
+}
+
+namespace SBPKCS10
 {
 }
 
@@ -172,7 +196,7 @@ namespace SBPKCS12
 {
 }
 
-namespace SBPKCS7
+namespace SBPKCS8
 {
 }
 
@@ -180,11 +204,27 @@ namespace SBPrivateKeyInfo
 {
 }
 
+namespace SBProgressHook
+{
+}
+
+namespace SBProvOptionList
+{
+}
+
 namespace SBRDN
 {
 }
 
+namespace SBRSA
+{
+}
+
 namespace SBRandom
+{
+}
+
+namespace SBRevocationStorage
 {
 }
 
@@ -196,7 +236,19 @@ namespace SBSSH
 {
 }
 
+namespace SBSSLConstants
+{
+}
+
+namespace SBSharedResource
+{
+}
+
 namespace SBSignedXmlCommon
+{
+}
+
+namespace SBSimpleBaseCert
 {
 }
 
@@ -224,3 +276,10 @@ namespace SBURI
 {
 }
 
+namespace SBX520Attributes
+{
+}
+
+namespace SBX520Common
+{
+}

@@ -110,7 +110,7 @@ namespace SBCustomFSAdapter.Async
 		
 		public static System.Threading.Tasks.Task<int> FileReadAsync(this TElCustomFileSystemAdapter obj, object FileHandle, byte[] Buffer, int Index, int Size, SBTypes.ByRefParam<int> ErrorCode)
 		{	
-				return Task.Run(() => { return obj.FileRead(FileHandle, Buffer, Index, Size, ref ErrorCode.m_Value); });
+				return Task.Run(() => { return obj.FileRead(FileHandle, Buffer, Index, Size, out ErrorCode.m_Value); });
 			
 		}
 		
@@ -134,7 +134,7 @@ namespace SBCustomFSAdapter.Async
 		
 		public static System.Threading.Tasks.Task<int> FileWriteAsync(this TElCustomFileSystemAdapter obj, object FileHandle, byte[] Buffer, int Index, int Size, SBTypes.ByRefParam<int> ErrorCode)
 		{	
-				return Task.Run(() => { return obj.FileWrite(FileHandle, Buffer, Index, Size, ref ErrorCode.m_Value); });
+				return Task.Run(() => { return obj.FileWrite(FileHandle, Buffer, Index, Size, out ErrorCode.m_Value); });
 			
 		}
 		
@@ -152,7 +152,7 @@ namespace SBCustomFSAdapter.Async
 		
 		public static System.Threading.Tasks.Task<int> GetFileStreamAsync(this TElCustomFileSystemAdapter obj, string Path, uint OpenMode, TSBFileShareMode ShareMode, SBTypes.ByRefParam<System.IO.Stream> FileStream)
 		{	
-				return Task.Run(() => { return obj.GetFileStream(Path, OpenMode, ShareMode, ref FileStream.m_Value); });
+				return Task.Run(() => { return obj.GetFileStream(Path, OpenMode, ShareMode, out FileStream.m_Value); });
 			
 		}
 		
@@ -176,7 +176,7 @@ namespace SBCustomFSAdapter.Async
 		
 		public static System.Threading.Tasks.Task<int> ReadFileTagAsync(this TElCustomFileSystemAdapter obj, string Path, string TagName, SBTypes.ByRefParam<string> TagValue)
 		{	
-				return Task.Run(() => { return obj.ReadFileTag(Path, TagName, ref TagValue.m_Value); });
+				return Task.Run(() => { return obj.ReadFileTag(Path, TagName, out TagValue.m_Value); });
 			
 		}
 		
