@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
@@ -21,6 +22,12 @@ namespace Security.Tests
             return (T)typeof(MainForm).GetField(name, Private).GetValue(form);
         }
 
+        // Whether the control itself is set visible: its Visible is false while the form is not shown (Mono's field)
+        private static bool SetVisible(Control control)
+        {
+            return (bool)typeof(Control).GetField("is_visible", Private).GetValue(control);
+        }
+
         private static MainForm LoadedMainForm()
         {
             var form = new MainForm();
@@ -29,10 +36,13 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void SignButtonComesOnOnlyWhileBothDocumentPagesAreOpen()
+        public void SignButtonComesOnOnlyWhileBothDocumentPagesAreOpenAndInstructionsShowWithoutPages()
         {
             using (var form = LoadedMainForm())
             {
+                var instructions = Field<StartupInstructionsForm>(form, "_startupInstructionsForm");
+                Assert.Contains(instructions, form.Controls.Cast<Control>());
+                Assert.True(SetVisible(instructions));
                 var pageView = Field<RadPageView>(form, "pgvDocuments");
                 var financialStatement = Field<RadPageViewPage>(form, "pgFinancialStatement");
                 var statement = Field<RadPageViewPage>(form, "pgStatement");
@@ -44,6 +54,7 @@ namespace Security.Tests
 
                 updatePageview.Invoke(form, new object[] { financialStatement });
                 Assert.False(sign.Enabled);
+                Assert.False(SetVisible(instructions));
                 updatePageview.Invoke(form, new object[] { statement });
                 Assert.True(sign.Enabled);
                 Assert.Same(statement, pageView.SelectedPage);
@@ -54,6 +65,10 @@ namespace Security.Tests
                 Assert.Equal(2, pageView.Pages.Count);
                 Assert.Same(financialStatement, pageView.SelectedPage);
                 Assert.False(sign.Enabled);
+                Assert.False(SetVisible(instructions));
+
+                pageView.Pages.Remove(financialStatement);
+                Assert.True(SetVisible(instructions));
             }
         }
 
@@ -73,6 +88,21 @@ namespace Security.Tests
                 Field<RadMenuItem>(form, "MenuItemPolicyV2").PerformClick();
                 Assert.IsType<SignaturePolicy2_2>(policy.GetValue(form));
                 Assert.Equal("Ondertekeningsbeleid 2.0", menu.Text);
+            }
+        }
+
+        [Fact]
+        public void LicenseInformationTellsTheProductVersionAndThatTheLicenseIsNotValid()
+        {
+            using (var information = new LicenseInformationForm())
+            {
+                information.Show();
+                var text = string.Join("\n", information.Controls.OfType<Label>().Select(l => l.Text));
+                information.Close();
+
+                Assert.Contains("YouSign Sbr ondertekenen", text);
+                Assert.Contains("Versie: ", text);
+                Assert.Contains("Licentie: niet geldig", text);
             }
         }
 
