@@ -120,6 +120,7 @@ namespace SBSymmetricCrypto
 
         public void FinalizeEncryption(ref byte[] OutBuffer, int OutIndex, ref int OutSize) => SBStandIn.Put(new byte[0], ref OutBuffer, OutIndex, ref OutSize);
 
+        // Updates keep no state between them: there is nothing to start
         public void InitializeDecryption()
         {
         }
