@@ -4,7 +4,7 @@ namespace ZalmeVel.Dss.Desktop.Sbr.Services.Signing
 {
     public class XbrlBasicValidator : IBasicValidator
     {
-        public const string XbrlNamespace = "http://www.xbrl.org/2003/instance";
+        private const string XbrlNamespace = "http://www.xbrl.org/2003/instance";
 
         public bool IsValid(string fileName)
         {
