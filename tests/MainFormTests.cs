@@ -69,6 +69,14 @@ namespace Security.Tests
 
                 pageView.Pages.Remove(financialStatement);
                 Assert.True(SetVisible(instructions));
+
+                // "Documenten sluiten? Ja" after signing runs InitGui: no page left, so nothing to sign
+                updatePageview.Invoke(form, new object[] { financialStatement });
+                updatePageview.Invoke(form, new object[] { statement });
+                typeof(MainForm).GetMethod("InitGui", Private).Invoke(form, null);
+                Assert.All(pageView.Pages, p => Assert.Equal(ElementVisibility.Collapsed, p.Item.Visibility));
+                Assert.False(sign.Enabled);
+                Assert.True(SetVisible(instructions));
             }
         }
 

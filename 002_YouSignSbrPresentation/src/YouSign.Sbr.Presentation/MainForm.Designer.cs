@@ -300,12 +300,15 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
         // 
         // brwStatement
         // 
+        this.brwStatement.AllowWebBrowserDrop = false;
         this.brwStatement.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.brwStatement.IsWebBrowserContextMenuEnabled = false;
         this.brwStatement.Location = new System.Drawing.Point(0, 0);
         this.brwStatement.MinimumSize = new System.Drawing.Size(20, 20);
         this.brwStatement.Name = "brwStatement";
         this.brwStatement.Size = new System.Drawing.Size(944, 512);
         this.brwStatement.TabIndex = 0;
+        this.brwStatement.WebBrowserShortcutsEnabled = false;
         // 
         // openFinancialStatementDialog
         // 

@@ -148,6 +148,7 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
 
       pgvDocuments.Pages[0].Hide();
       pgvDocuments.Pages[1].Hide();
+      UpdateSignButton();
 
       radRibbonBar1.RibbonBarElement.ApplicationButtonElement.Visibility = ElementVisibility.Collapsed;
 
