@@ -35,7 +35,7 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
     private readonly IBasicValidator _xmlWellFormedValidator = new XmlWellFormedValidator();
     private readonly ICertificateSelector _certificateSelector;
     private SignatureForm _signatureForm = new SignatureForm();
-    public static Version V => Assembly.GetEntryAssembly().GetName().Version;
+    public static Version ProgramVersion => Assembly.GetEntryAssembly().GetName().Version;
 
     private ISignaturePolicy SelectedSigningPolicy { get; set; } = new SignaturePolicy2_2();
 
@@ -77,13 +77,13 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
         return;
       }
 
-      var selectedIndex = senderItem.Tag.ToString();
-      if (selectedIndex == "V1")
+      var policyVersion = senderItem.Tag.ToString();
+      if (policyVersion == "V1")
       {
         MenuDropDownPolicy.Text = "Ondertekeningsbeleid 1.0";
         SelectedSigningPolicy = new SignaturePolicy1_0();
       }
-      else if (selectedIndex == "V2")
+      else if (policyVersion == "V2")
       {
         MenuDropDownPolicy.Text = "Ondertekeningsbeleid 2.0";
         SelectedSigningPolicy = new SignaturePolicy2_2();
@@ -379,8 +379,8 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
           {
             try
             {
-              var dummy = _settingsReader.GetSetting("ShowSaveAfterSign");
-              if (string.IsNullOrEmpty(dummy) || dummy == true.ToString())
+              var showSaveAfterSign = _settingsReader.GetSetting("ShowSaveAfterSign");
+              if (string.IsNullOrEmpty(showSaveAfterSign) || showSaveAfterSign == true.ToString())
               {
                 // Pop a 'success' form here
                 _signingSucceededForm.ShowDialog(this);
@@ -462,7 +462,7 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
     {
       if (VersionResolver.NoLicenseCheck)
       {
-        MessageBox.Show(Constants.ProductDisplayname + " " + V.ToString() + " licentie vrij");
+        MessageBox.Show(Constants.ProductDisplayname + " " + ProgramVersion.ToString() + " licentie vrij");
         return;
       }
       _licenseInformationForm.ShowDialog(this);
@@ -487,8 +487,8 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
       {
         try
         {
-          var newVersionAvailable = _settingsReader.GetSetting("CheckForUpdates");
-          if (!string.IsNullOrEmpty(newVersionAvailable) && !newVersionAvailable.ToLower().Equals(true.ToString().ToLower()))
+          var checkForUpdates = _settingsReader.GetSetting("CheckForUpdates");
+          if (!string.IsNullOrEmpty(checkForUpdates) && !checkForUpdates.ToLower().Equals(true.ToString().ToLower()))
           {
             return;
           }
