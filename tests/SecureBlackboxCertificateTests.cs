@@ -28,7 +28,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-    // Jobs L1 to L5: 003's wrappers, awaited, on the SecureBlackbox stand-in
+    // Certificates, storages, validation, revocation and attribute certificates: the library's wrappers, awaited, on the SecureBlackbox stand-in
     public class SecureBlackboxCertificateTests
     {
         private static readonly byte[] Der = SigningTests.LoadSigner().RawData;

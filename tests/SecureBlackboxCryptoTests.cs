@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-    // Jobs L6 to L9: 003's wrappers, awaited, on the SecureBlackbox stand-in
+    // Key material, public-key and symmetric crypto, hashing: the library's wrappers, awaited, on the SecureBlackbox stand-in
     public class SecureBlackboxCryptoTests
     {
         private static readonly byte[] Data = Enumerable.Range(0, 40).Select(i => (byte)i).ToArray();

@@ -25,7 +25,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-    // Jobs L10 to L14: 003's wrappers, awaited, on the SecureBlackbox stand-in
+    // Messages, timestamps, file systems, sockets and tar: the library's wrappers, awaited, on the SecureBlackbox stand-in
     public class SecureBlackboxMessagingTests
     {
         private static readonly byte[] Data = Enumerable.Range(0, 100).Select(i => (byte)(i % 7)).ToArray();
