@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
@@ -7,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Xunit;
 using ZalmeVel.Dss.Desktop.Sbr.Services.LicenseValidation;
+using ZalmeVel.Dss.Desktop.Sbr.Services.Signing;
 using ZalmeVel.Dss.Desktop.Sbr.Shared.SbrSignaturePolicy;
 using ZalmeVel.Dss.Desktop.YouSignSbr.Presentation;
 
@@ -96,6 +99,96 @@ namespace Security.Tests
                 Field<RadMenuItem>(form, "MenuItemPolicyV2").PerformClick();
                 Assert.IsType<SignaturePolicy2_2>(policy.GetValue(form));
                 Assert.Equal("Ondertekeningsbeleid 2.0", menu.Text);
+            }
+        }
+
+        // A card reader: its certificate, with the key, is there only while the reader is plugged in
+        private class CardReader : ICertificateSelector
+        {
+            public readonly X509Certificate2 Certificate = SigningTests.LoadSigner();
+
+            public bool PluggedIn { get; set; }
+
+            public X509Certificate2 Select(IntPtr windowHandle)
+            {
+                return null;
+            }
+
+            public bool IsAvailable(string thumbPrint)
+            {
+                return PluggedIn && thumbPrint == Certificate.Thumbprint;
+            }
+
+            public X509Certificate2 GetCertificate(string thumbprint)
+            {
+                return IsAvailable(thumbprint) ? Certificate : null;
+            }
+        }
+
+        // Signing starts with the reader out; the user plugs it in and answers Retry
+        [Fact]
+        public void SigningAsksOnTheFormsThreadUntilTheCertificateIsBackAndShowsSuccessForLowercaseTrue()
+        {
+            var settings = new SettingsReader();
+            var showSaveAfterSign = settings.GetSetting("ShowSaveAfterSign");
+            settings.SetSetting("ShowSaveAfterSign", "true");
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var cardReader = new CardReader();
+            using (var form = LoadedMainForm())
+            using (var timer = new Timer { Interval = 20 })
+            {
+                try
+                {
+                    // As when it is shown, the form has its window: SignInternal hands its questions to it
+                    Assert.NotEqual(IntPtr.Zero, form.Handle);
+                    typeof(MainForm).GetField("_certificateSelector", Private).SetValue(form, cardReader);
+                    foreach (var document in new[] { "openFinancialStatementDialog", "openStatementDialog" })
+                    {
+                        Field<OpenFileDialog>(form, document).FileName = Path.Combine(folder, document + ".xbrl");
+                        File.WriteAllText(Path.Combine(folder, document + ".xbrl"), string.Format(SigningTests.Xbrl, document));
+                    }
+                    var chosen = Field<SignatureForm>(form, "_signatureForm");
+                    typeof(SignatureForm).GetProperty("IsReady").SetValue(chosen, true);
+                    typeof(SignatureForm).GetProperty("Thumbprint").SetValue(chosen, cardReader.Certificate.Thumbprint);
+
+                    var askedOnOtherThread = new List<bool>();
+                    var shown = new List<string>();
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                        {
+                            shown.Add(open is SigningSucceededForm ? nameof(SigningSucceededForm) : open.Text);
+                            if (open.Text == "Certificaat niet gevonden")
+                            {
+                                askedOnOtherThread.Add(open.InvokeRequired);
+                                cardReader.PluggedIn = true;
+                                open.Controls.OfType<Button>().Single(b => b.Text == "Retry").PerformClick();
+                            }
+                            else
+                            {
+                                open.Close();
+                            }
+                        }
+                    };
+                    timer.Start();
+
+                    typeof(MainForm).GetMethod("Sign", Private).Invoke(form, null);
+                    var deadline = DateTime.Now.AddSeconds(20);
+                    while (!shown.Contains(Field<SaveFileDialog>(form, "saveSignatureDialog").Title) && DateTime.Now < deadline)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+
+                    Assert.Equal(new[] { false }, askedOnOtherThread);
+                    Assert.Equal(new[] { "Certificaat niet gevonden", nameof(SigningSucceededForm), Field<SaveFileDialog>(form, "saveSignatureDialog").Title }, shown);
+                }
+                finally
+                {
+                    settings.SetSetting("ShowSaveAfterSign", showSaveAfterSign);
+                    Directory.Delete(folder, true);
+                }
             }
         }
 

@@ -338,11 +338,13 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
 
         data.ExtraFilesToSign = new List<IDocument>();
 
-        if (!_certificateSelector.IsAvailable(data.SigningCertificateThumbprint))
+        while (!_certificateSelector.IsAvailable(data.SigningCertificateThumbprint))
         {
-          RadMessageBox.Show("Het certificaat is niet beschikbaar. Controleer of de kaartlezer is aangesloten", "Certificaat niet gevonden", MessageBoxButtons.RetryCancel, RadMessageIcon.Error);
-          HideLoading();
-          return;
+          if ((DialogResult)Invoke(new Func<DialogResult>(() => RadMessageBox.Show(this, "Het certificaat is niet beschikbaar. Controleer of de kaartlezer is aangesloten", "Certificaat niet gevonden", MessageBoxButtons.RetryCancel, RadMessageIcon.Error))) != DialogResult.Retry)
+          {
+            HideLoading();
+            return;
+          }
         }
 
         try
@@ -380,7 +382,7 @@ namespace ZalmeVel.Dss.Desktop.YouSignSbr.Presentation
             try
             {
               var showSaveAfterSign = _settingsReader.GetSetting("ShowSaveAfterSign");
-              if (string.IsNullOrEmpty(showSaveAfterSign) || showSaveAfterSign == true.ToString())
+              if (string.IsNullOrEmpty(showSaveAfterSign) || showSaveAfterSign.ToLower().Equals(true.ToString().ToLower()))
               {
                 // Pop a 'success' form here
                 _signingSucceededForm.ShowDialog(this);
